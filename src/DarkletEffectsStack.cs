@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+public class DarkletEffectsStack
+{
+	public List<DarkletAttribute> mAttributeStack;
+
+	public DarkletEffectsStack()
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+public class GachaGroup
+{
+	public List<int> mList;
+
+	public GachaGroup()
+	{
+	}
+}
