@@ -160,10 +160,7 @@ public class JobTests
 	[InlineData(Darklet_Data.CurrencyCost.TC)]
 	public void EnumSavesAndLoadsOnItsOwn(object value)
 	{
-		using (MemoryStream stream = new MemoryStream(Saved.Bytes(value)))
-		{
-			Assert.Equal(value, new DDDSerializer().Deserialize(stream, null, value.GetType()));
-		}
+		Assert.Equal(value, Saved.Load(Saved.Bytes(value), null, value.GetType()));
 	}
 
 	[Fact]

@@ -12,12 +12,17 @@ public static class Saved
 		}
 	}
 
-	public static T Load<T>(byte[] bytes, T existing = default(T))
+	public static object Load(byte[] bytes, object existing, System.Type type)
 	{
 		using (MemoryStream stream = new MemoryStream(bytes))
 		{
-			return (T)new DDDSerializer().Deserialize(stream, existing, typeof(T));
+			return new DDDSerializer().Deserialize(stream, existing, type);
 		}
+	}
+
+	public static T Load<T>(byte[] bytes, T existing = default(T))
+	{
+		return (T)Saved.Load(bytes, existing, typeof(T));
 	}
 
 	public static T RoundTrip<T>(T value)
