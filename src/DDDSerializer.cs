@@ -8,98 +8,97 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(Darklet_Data.Elements value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-		Darklet_Data.Elements current = value;
-		if (current == Darklet_Data.Elements.Null)
+		if (value == Darklet_Data.Elements.Null)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 		}
 		else
 		{
-			if (current == Darklet_Data.Elements.Physical)
+			if (value == Darklet_Data.Elements.Physical)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			}
 			else
 			{
-				if (current == Darklet_Data.Elements.Acid)
+				if (value == Darklet_Data.Elements.Acid)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				}
 				else
 				{
-					if (current == Darklet_Data.Elements.Radiation)
+					if (value == Darklet_Data.Elements.Radiation)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 					}
 					else
 					{
-						if (current == Darklet_Data.Elements.Miasma)
+						if (value == Darklet_Data.Elements.Miasma)
 						{
 							ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 						}
 						else
 						{
-							if (current == Darklet_Data.Elements.Fire)
+							if (value == Darklet_Data.Elements.Fire)
 							{
 								ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 							}
 							else
 							{
-								if (current == Darklet_Data.Elements.Cold)
+								if (value == Darklet_Data.Elements.Cold)
 								{
 									ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 								}
 								else
 								{
-									if (current == Darklet_Data.Elements.Wind)
+									if (value == Darklet_Data.Elements.Wind)
 									{
 										ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 									}
 									else
 									{
-										if (current == Darklet_Data.Elements.Shock)
+										if (value == Darklet_Data.Elements.Shock)
 										{
 											ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 										}
 										else
 										{
-											if (current == Darklet_Data.Elements.Gravity)
+											if (value == Darklet_Data.Elements.Gravity)
 											{
 												ProtoBuf.ProtoWriter.WriteInt32(9, writer);
 											}
 											else
 											{
-												if (current == Darklet_Data.Elements.Gold)
+												if (value == Darklet_Data.Elements.Gold)
 												{
 													ProtoBuf.ProtoWriter.WriteInt32(10, writer);
 												}
 												else
 												{
-													if (current == Darklet_Data.Elements.Holy)
+													if (value == Darklet_Data.Elements.Holy)
 													{
 														ProtoBuf.ProtoWriter.WriteInt32(11, writer);
 													}
 													else
 													{
-														if (current == Darklet_Data.Elements.Unholy)
+														if (value == Darklet_Data.Elements.Unholy)
 														{
 															ProtoBuf.ProtoWriter.WriteInt32(12, writer);
 														}
 														else
 														{
-															if (current == Darklet_Data.Elements.Spirit)
+															if (value == Darklet_Data.Elements.Spirit)
 															{
 																ProtoBuf.ProtoWriter.WriteInt32(13, writer);
 															}
 															else
 															{
-																if (current == Darklet_Data.Elements.Nature)
+																if (value == Darklet_Data.Elements.Nature)
 																{
 																	ProtoBuf.ProtoWriter.WriteInt32(14, writer);
 																}
 																else
 																{
-																	if (current == Darklet_Data.Elements.Void)
+																	if (value == Darklet_Data.Elements.Void)
 																	{
 																		ProtoBuf.ProtoWriter.WriteInt32(15, writer);
 																	}
@@ -248,26 +247,25 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(Darklet_Data.Ranks value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-		Darklet_Data.Ranks current = value;
-		if (current == Darklet_Data.Ranks.I)
+		if (value == Darklet_Data.Ranks.I)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 		}
 		else
 		{
-			if (current == Darklet_Data.Ranks.II)
+			if (value == Darklet_Data.Ranks.II)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			}
 			else
 			{
-				if (current == Darklet_Data.Ranks.III)
+				if (value == Darklet_Data.Ranks.III)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				}
 				else
 				{
-					if (current == Darklet_Data.Ranks.IV)
+					if (value == Darklet_Data.Ranks.IV)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 					}
@@ -320,32 +318,31 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(Darklet_Data.Effects value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-		Darklet_Data.Effects current = value;
-		if (current == Darklet_Data.Effects.Elemental)
+		if (value == Darklet_Data.Effects.Elemental)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 		}
 		else
 		{
-			if (current == Darklet_Data.Effects.HP)
+			if (value == Darklet_Data.Effects.HP)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 			}
 			else
 			{
-				if (current == Darklet_Data.Effects.MP)
+				if (value == Darklet_Data.Effects.MP)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				}
 				else
 				{
-					if (current == Darklet_Data.Effects.Fus)
+					if (value == Darklet_Data.Effects.Fus)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 					}
 					else
 					{
-						if (current == Darklet_Data.Effects.Rec)
+						if (value == Darklet_Data.Effects.Rec)
 						{
 							ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 						}
@@ -406,110 +403,109 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(Darklet_Data.DarkletSortTypes value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-		Darklet_Data.DarkletSortTypes current = value;
-		if (current == Darklet_Data.DarkletSortTypes.None)
+		if (value == Darklet_Data.DarkletSortTypes.None)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(-1, writer);
 		}
 		else
 		{
-			if (current == Darklet_Data.DarkletSortTypes.Chronological)
+			if (value == Darklet_Data.DarkletSortTypes.Chronological)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			}
 			else
 			{
-				if (current == Darklet_Data.DarkletSortTypes.ReverseChronological)
+				if (value == Darklet_Data.DarkletSortTypes.ReverseChronological)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				}
 				else
 				{
-					if (current == Darklet_Data.DarkletSortTypes.RankAscending)
+					if (value == Darklet_Data.DarkletSortTypes.RankAscending)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					}
 					else
 					{
-						if (current == Darklet_Data.DarkletSortTypes.RankDescending)
+						if (value == Darklet_Data.DarkletSortTypes.RankDescending)
 						{
 							ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						}
 						else
 						{
-							if (current == Darklet_Data.DarkletSortTypes.FromStart)
+							if (value == Darklet_Data.DarkletSortTypes.FromStart)
 							{
 								ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 							}
 							else
 							{
-								if (current == Darklet_Data.DarkletSortTypes.FromBack)
+								if (value == Darklet_Data.DarkletSortTypes.FromBack)
 								{
 									ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 								}
 								else
 								{
-									if (current == Darklet_Data.DarkletSortTypes.AttributeAscending)
+									if (value == Darklet_Data.DarkletSortTypes.AttributeAscending)
 									{
 										ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 									}
 									else
 									{
-										if (current == Darklet_Data.DarkletSortTypes.AttributeDescending)
+										if (value == Darklet_Data.DarkletSortTypes.AttributeDescending)
 										{
 											ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 										}
 										else
 										{
-											if (current == Darklet_Data.DarkletSortTypes.FirstElement)
+											if (value == Darklet_Data.DarkletSortTypes.FirstElement)
 											{
 												ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 											}
 											else
 											{
-												if (current == Darklet_Data.DarkletSortTypes.SecondElement)
+												if (value == Darklet_Data.DarkletSortTypes.SecondElement)
 												{
 													ProtoBuf.ProtoWriter.WriteInt32(9, writer);
 												}
 												else
 												{
-													if (current == Darklet_Data.DarkletSortTypes.Level)
+													if (value == Darklet_Data.DarkletSortTypes.Level)
 													{
 														ProtoBuf.ProtoWriter.WriteInt32(10, writer);
 													}
 													else
 													{
-														if (current == Darklet_Data.DarkletSortTypes.Skill)
+														if (value == Darklet_Data.DarkletSortTypes.Skill)
 														{
 															ProtoBuf.ProtoWriter.WriteInt32(11, writer);
 														}
 														else
 														{
-															if (current == Darklet_Data.DarkletSortTypes.Favorite)
+															if (value == Darklet_Data.DarkletSortTypes.Favorite)
 															{
 																ProtoBuf.ProtoWriter.WriteInt32(12, writer);
 															}
 															else
 															{
-																if (current == Darklet_Data.DarkletSortTypes.Selected)
+																if (value == Darklet_Data.DarkletSortTypes.Selected)
 																{
 																	ProtoBuf.ProtoWriter.WriteInt32(13, writer);
 																}
 																else
 																{
-																	if (current == Darklet_Data.DarkletSortTypes.Slot)
+																	if (value == Darklet_Data.DarkletSortTypes.Slot)
 																	{
 																		ProtoBuf.ProtoWriter.WriteInt32(14, writer);
 																	}
 																	else
 																	{
-																		if (current == Darklet_Data.DarkletSortTypes.Instance)
+																		if (value == Darklet_Data.DarkletSortTypes.Instance)
 																		{
 																			ProtoBuf.ProtoWriter.WriteInt32(15, writer);
 																		}
 																		else
 																		{
-																			if (current == Darklet_Data.DarkletSortTypes.New)
+																			if (value == Darklet_Data.DarkletSortTypes.New)
 																			{
 																				ProtoBuf.ProtoWriter.WriteInt32(16, writer);
 																			}
@@ -674,20 +670,19 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(Darklet_Data.NonElementalTeamStats value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-		Darklet_Data.NonElementalTeamStats current = value;
-		if (current == Darklet_Data.NonElementalTeamStats.TeamSize)
+		if (value == Darklet_Data.NonElementalTeamStats.TeamSize)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 		}
 		else
 		{
-			if (current == Darklet_Data.NonElementalTeamStats.EquipmentSlot)
+			if (value == Darklet_Data.NonElementalTeamStats.EquipmentSlot)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			}
 			else
 			{
-				if (current == Darklet_Data.NonElementalTeamStats.FormationRestriction)
+				if (value == Darklet_Data.NonElementalTeamStats.FormationRestriction)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				}
@@ -732,20 +727,19 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(Darklet_Data.SpriteIDs value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-		Darklet_Data.SpriteIDs current = value;
-		if (current == Darklet_Data.SpriteIDs.Unlocked)
+		if (value == Darklet_Data.SpriteIDs.Unlocked)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 		}
 		else
 		{
-			if (current == Darklet_Data.SpriteIDs.Selected)
+			if (value == Darklet_Data.SpriteIDs.Selected)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			}
 			else
 			{
-				if (current == Darklet_Data.SpriteIDs.New)
+				if (value == Darklet_Data.SpriteIDs.New)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				}
@@ -790,32 +784,31 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(Darklet_Data.EquipmentEffects value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-		Darklet_Data.EquipmentEffects current = value;
-		if (current == Darklet_Data.EquipmentEffects.Elemental)
+		if (value == Darklet_Data.EquipmentEffects.Elemental)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 		}
 		else
 		{
-			if (current == Darklet_Data.EquipmentEffects.HP)
+			if (value == Darklet_Data.EquipmentEffects.HP)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 			}
 			else
 			{
-				if (current == Darklet_Data.EquipmentEffects.MP)
+				if (value == Darklet_Data.EquipmentEffects.MP)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				}
 				else
 				{
-					if (current == Darklet_Data.EquipmentEffects.Fus)
+					if (value == Darklet_Data.EquipmentEffects.Fus)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 					}
 					else
 					{
-						if (current == Darklet_Data.EquipmentEffects.Rec)
+						if (value == Darklet_Data.EquipmentEffects.Rec)
 						{
 							ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 						}
@@ -876,38 +869,37 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(Darklet_Data.CurrencyCost value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-		Darklet_Data.CurrencyCost current = value;
-		if (current == Darklet_Data.CurrencyCost.Coin)
+		if (value == Darklet_Data.CurrencyCost.Coin)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 		}
 		else
 		{
-			if (current == Darklet_Data.CurrencyCost.Beads)
+			if (value == Darklet_Data.CurrencyCost.Beads)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			}
 			else
 			{
-				if (current == Darklet_Data.CurrencyCost.KeyCard)
+				if (value == Darklet_Data.CurrencyCost.KeyCard)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				}
 				else
 				{
-					if (current == Darklet_Data.CurrencyCost.Token)
+					if (value == Darklet_Data.CurrencyCost.Token)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 					}
 					else
 					{
-						if (current == Darklet_Data.CurrencyCost.Cartoken)
+						if (value == Darklet_Data.CurrencyCost.Cartoken)
 						{
 							ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 						}
 						else
 						{
-							if (current == Darklet_Data.CurrencyCost.TC)
+							if (value == Darklet_Data.CurrencyCost.TC)
 							{
 								ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 							}
@@ -983,98 +975,97 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		if (mEffectElement != Darklet_Data.Elements.Null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-			Darklet_Data.Elements element = mEffectElement;
-			if (element == Darklet_Data.Elements.Null)
+			if (mEffectElement == Darklet_Data.Elements.Null)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			}
 			else
 			{
-				if (element == Darklet_Data.Elements.Physical)
+				if (mEffectElement == Darklet_Data.Elements.Physical)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				}
 				else
 				{
-					if (element == Darklet_Data.Elements.Acid)
+					if (mEffectElement == Darklet_Data.Elements.Acid)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					}
 					else
 					{
-						if (element == Darklet_Data.Elements.Radiation)
+						if (mEffectElement == Darklet_Data.Elements.Radiation)
 						{
 							ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						}
 						else
 						{
-							if (element == Darklet_Data.Elements.Miasma)
+							if (mEffectElement == Darklet_Data.Elements.Miasma)
 							{
 								ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 							}
 							else
 							{
-								if (element == Darklet_Data.Elements.Fire)
+								if (mEffectElement == Darklet_Data.Elements.Fire)
 								{
 									ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 								}
 								else
 								{
-									if (element == Darklet_Data.Elements.Cold)
+									if (mEffectElement == Darklet_Data.Elements.Cold)
 									{
 										ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 									}
 									else
 									{
-										if (element == Darklet_Data.Elements.Wind)
+										if (mEffectElement == Darklet_Data.Elements.Wind)
 										{
 											ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 										}
 										else
 										{
-											if (element == Darklet_Data.Elements.Shock)
+											if (mEffectElement == Darklet_Data.Elements.Shock)
 											{
 												ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 											}
 											else
 											{
-												if (element == Darklet_Data.Elements.Gravity)
+												if (mEffectElement == Darklet_Data.Elements.Gravity)
 												{
 													ProtoBuf.ProtoWriter.WriteInt32(9, writer);
 												}
 												else
 												{
-													if (element == Darklet_Data.Elements.Gold)
+													if (mEffectElement == Darklet_Data.Elements.Gold)
 													{
 														ProtoBuf.ProtoWriter.WriteInt32(10, writer);
 													}
 													else
 													{
-														if (element == Darklet_Data.Elements.Holy)
+														if (mEffectElement == Darklet_Data.Elements.Holy)
 														{
 															ProtoBuf.ProtoWriter.WriteInt32(11, writer);
 														}
 														else
 														{
-															if (element == Darklet_Data.Elements.Unholy)
+															if (mEffectElement == Darklet_Data.Elements.Unholy)
 															{
 																ProtoBuf.ProtoWriter.WriteInt32(12, writer);
 															}
 															else
 															{
-																if (element == Darklet_Data.Elements.Spirit)
+																if (mEffectElement == Darklet_Data.Elements.Spirit)
 																{
 																	ProtoBuf.ProtoWriter.WriteInt32(13, writer);
 																}
 																else
 																{
-																	if (element == Darklet_Data.Elements.Nature)
+																	if (mEffectElement == Darklet_Data.Elements.Nature)
 																	{
 																		ProtoBuf.ProtoWriter.WriteInt32(14, writer);
 																	}
 																	else
 																	{
-																		if (element == Darklet_Data.Elements.Void)
+																		if (mEffectElement == Darklet_Data.Elements.Void)
 																		{
 																			ProtoBuf.ProtoWriter.WriteInt32(15, writer);
 																		}
@@ -1107,8 +1098,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		List<float> mLevelProgression = obj.mLevelProgression;
 		if (mLevelProgression != null)
 		{
-			List<float> list = mLevelProgression;
-			using (List<float>.Enumerator enumerator = list.GetEnumerator())
+			using (List<float>.Enumerator enumerator = mLevelProgression.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -1260,8 +1250,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		List<DarkletAttribute> mAttributeStack = obj.mAttributeStack;
 		if (mAttributeStack != null)
 		{
-			List<DarkletAttribute> list = mAttributeStack;
-			using (List<DarkletAttribute>.Enumerator enumerator = list.GetEnumerator())
+			using (List<DarkletAttribute>.Enumerator enumerator = mAttributeStack.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -1527,32 +1516,31 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		if (rank != Darklet_Data.Ranks.I)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-			Darklet_Data.Ranks rankValue = rank;
-			if (rankValue == Darklet_Data.Ranks.I)
+			if (rank == Darklet_Data.Ranks.I)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			}
 			else
 			{
-				if (rankValue == Darklet_Data.Ranks.II)
+				if (rank == Darklet_Data.Ranks.II)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				}
 				else
 				{
-					if (rankValue == Darklet_Data.Ranks.III)
+					if (rank == Darklet_Data.Ranks.III)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					}
 					else
 					{
-						if (rankValue == Darklet_Data.Ranks.IV)
+						if (rank == Darklet_Data.Ranks.IV)
 						{
 							ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						}
 						else
 						{
-							ProtoBuf.ProtoWriter.ThrowEnumException(writer, rankValue);
+							ProtoBuf.ProtoWriter.ThrowEnumException(writer, rank);
 						}
 					}
 				}
@@ -1562,104 +1550,103 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		if (firstElement != Darklet_Data.Elements.Null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-			Darklet_Data.Elements elementValue = firstElement;
-			if (elementValue == Darklet_Data.Elements.Null)
+			if (firstElement == Darklet_Data.Elements.Null)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			}
 			else
 			{
-				if (elementValue == Darklet_Data.Elements.Physical)
+				if (firstElement == Darklet_Data.Elements.Physical)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				}
 				else
 				{
-					if (elementValue == Darklet_Data.Elements.Acid)
+					if (firstElement == Darklet_Data.Elements.Acid)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					}
 					else
 					{
-						if (elementValue == Darklet_Data.Elements.Radiation)
+						if (firstElement == Darklet_Data.Elements.Radiation)
 						{
 							ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						}
 						else
 						{
-							if (elementValue == Darklet_Data.Elements.Miasma)
+							if (firstElement == Darklet_Data.Elements.Miasma)
 							{
 								ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 							}
 							else
 							{
-								if (elementValue == Darklet_Data.Elements.Fire)
+								if (firstElement == Darklet_Data.Elements.Fire)
 								{
 									ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 								}
 								else
 								{
-									if (elementValue == Darklet_Data.Elements.Cold)
+									if (firstElement == Darklet_Data.Elements.Cold)
 									{
 										ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 									}
 									else
 									{
-										if (elementValue == Darklet_Data.Elements.Wind)
+										if (firstElement == Darklet_Data.Elements.Wind)
 										{
 											ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 										}
 										else
 										{
-											if (elementValue == Darklet_Data.Elements.Shock)
+											if (firstElement == Darklet_Data.Elements.Shock)
 											{
 												ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 											}
 											else
 											{
-												if (elementValue == Darklet_Data.Elements.Gravity)
+												if (firstElement == Darklet_Data.Elements.Gravity)
 												{
 													ProtoBuf.ProtoWriter.WriteInt32(9, writer);
 												}
 												else
 												{
-													if (elementValue == Darklet_Data.Elements.Gold)
+													if (firstElement == Darklet_Data.Elements.Gold)
 													{
 														ProtoBuf.ProtoWriter.WriteInt32(10, writer);
 													}
 													else
 													{
-														if (elementValue == Darklet_Data.Elements.Holy)
+														if (firstElement == Darklet_Data.Elements.Holy)
 														{
 															ProtoBuf.ProtoWriter.WriteInt32(11, writer);
 														}
 														else
 														{
-															if (elementValue == Darklet_Data.Elements.Unholy)
+															if (firstElement == Darklet_Data.Elements.Unholy)
 															{
 																ProtoBuf.ProtoWriter.WriteInt32(12, writer);
 															}
 															else
 															{
-																if (elementValue == Darklet_Data.Elements.Spirit)
+																if (firstElement == Darklet_Data.Elements.Spirit)
 																{
 																	ProtoBuf.ProtoWriter.WriteInt32(13, writer);
 																}
 																else
 																{
-																	if (elementValue == Darklet_Data.Elements.Nature)
+																	if (firstElement == Darklet_Data.Elements.Nature)
 																	{
 																		ProtoBuf.ProtoWriter.WriteInt32(14, writer);
 																	}
 																	else
 																	{
-																		if (elementValue == Darklet_Data.Elements.Void)
+																		if (firstElement == Darklet_Data.Elements.Void)
 																		{
 																			ProtoBuf.ProtoWriter.WriteInt32(15, writer);
 																		}
 																		else
 																		{
-																			ProtoBuf.ProtoWriter.ThrowEnumException(writer, elementValue);
+																			ProtoBuf.ProtoWriter.ThrowEnumException(writer, firstElement);
 																		}
 																	}
 																}
@@ -1681,104 +1668,103 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		if (secondElement != Darklet_Data.Elements.Null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-			Darklet_Data.Elements elementValue = secondElement;
-			if (elementValue == Darklet_Data.Elements.Null)
+			if (secondElement == Darklet_Data.Elements.Null)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			}
 			else
 			{
-				if (elementValue == Darklet_Data.Elements.Physical)
+				if (secondElement == Darklet_Data.Elements.Physical)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				}
 				else
 				{
-					if (elementValue == Darklet_Data.Elements.Acid)
+					if (secondElement == Darklet_Data.Elements.Acid)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					}
 					else
 					{
-						if (elementValue == Darklet_Data.Elements.Radiation)
+						if (secondElement == Darklet_Data.Elements.Radiation)
 						{
 							ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						}
 						else
 						{
-							if (elementValue == Darklet_Data.Elements.Miasma)
+							if (secondElement == Darklet_Data.Elements.Miasma)
 							{
 								ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 							}
 							else
 							{
-								if (elementValue == Darklet_Data.Elements.Fire)
+								if (secondElement == Darklet_Data.Elements.Fire)
 								{
 									ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 								}
 								else
 								{
-									if (elementValue == Darklet_Data.Elements.Cold)
+									if (secondElement == Darklet_Data.Elements.Cold)
 									{
 										ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 									}
 									else
 									{
-										if (elementValue == Darklet_Data.Elements.Wind)
+										if (secondElement == Darklet_Data.Elements.Wind)
 										{
 											ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 										}
 										else
 										{
-											if (elementValue == Darklet_Data.Elements.Shock)
+											if (secondElement == Darklet_Data.Elements.Shock)
 											{
 												ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 											}
 											else
 											{
-												if (elementValue == Darklet_Data.Elements.Gravity)
+												if (secondElement == Darklet_Data.Elements.Gravity)
 												{
 													ProtoBuf.ProtoWriter.WriteInt32(9, writer);
 												}
 												else
 												{
-													if (elementValue == Darklet_Data.Elements.Gold)
+													if (secondElement == Darklet_Data.Elements.Gold)
 													{
 														ProtoBuf.ProtoWriter.WriteInt32(10, writer);
 													}
 													else
 													{
-														if (elementValue == Darklet_Data.Elements.Holy)
+														if (secondElement == Darklet_Data.Elements.Holy)
 														{
 															ProtoBuf.ProtoWriter.WriteInt32(11, writer);
 														}
 														else
 														{
-															if (elementValue == Darklet_Data.Elements.Unholy)
+															if (secondElement == Darklet_Data.Elements.Unholy)
 															{
 																ProtoBuf.ProtoWriter.WriteInt32(12, writer);
 															}
 															else
 															{
-																if (elementValue == Darklet_Data.Elements.Spirit)
+																if (secondElement == Darklet_Data.Elements.Spirit)
 																{
 																	ProtoBuf.ProtoWriter.WriteInt32(13, writer);
 																}
 																else
 																{
-																	if (elementValue == Darklet_Data.Elements.Nature)
+																	if (secondElement == Darklet_Data.Elements.Nature)
 																	{
 																		ProtoBuf.ProtoWriter.WriteInt32(14, writer);
 																	}
 																	else
 																	{
-																		if (elementValue == Darklet_Data.Elements.Void)
+																		if (secondElement == Darklet_Data.Elements.Void)
 																		{
 																			ProtoBuf.ProtoWriter.WriteInt32(15, writer);
 																		}
 																		else
 																		{
-																			ProtoBuf.ProtoWriter.ThrowEnumException(writer, elementValue);
+																			ProtoBuf.ProtoWriter.ThrowEnumException(writer, secondElement);
 																		}
 																	}
 																}
@@ -2206,8 +2192,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		List<int> mList = obj.mList;
 		if (mList != null)
 		{
-			List<int> list = mList;
-			using (List<int>.Enumerator enumerator = list.GetEnumerator())
+			using (List<int>.Enumerator enumerator = mList.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -2297,8 +2282,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		List<int> mGroupList = obj.mGroupList;
 		if (mGroupList != null)
 		{
-			List<int> list = mGroupList;
-			using (List<int>.Enumerator enumerator = list.GetEnumerator())
+			using (List<int>.Enumerator enumerator = mGroupList.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -2311,8 +2295,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		List<float> mGroupListsProbability = obj.mGroupListsProbability;
 		if (mGroupListsProbability != null)
 		{
-			List<float> list = mGroupListsProbability;
-			using (List<float>.Enumerator enumerator = list.GetEnumerator())
+			using (List<float>.Enumerator enumerator = mGroupListsProbability.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -2452,104 +2435,103 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		if (mEffectElement != Darklet_Data.Elements.Null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-			Darklet_Data.Elements element = mEffectElement;
-			if (element == Darklet_Data.Elements.Null)
+			if (mEffectElement == Darklet_Data.Elements.Null)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			}
 			else
 			{
-				if (element == Darklet_Data.Elements.Physical)
+				if (mEffectElement == Darklet_Data.Elements.Physical)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				}
 				else
 				{
-					if (element == Darklet_Data.Elements.Acid)
+					if (mEffectElement == Darklet_Data.Elements.Acid)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					}
 					else
 					{
-						if (element == Darklet_Data.Elements.Radiation)
+						if (mEffectElement == Darklet_Data.Elements.Radiation)
 						{
 							ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 						}
 						else
 						{
-							if (element == Darklet_Data.Elements.Miasma)
+							if (mEffectElement == Darklet_Data.Elements.Miasma)
 							{
 								ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 							}
 							else
 							{
-								if (element == Darklet_Data.Elements.Fire)
+								if (mEffectElement == Darklet_Data.Elements.Fire)
 								{
 									ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 								}
 								else
 								{
-									if (element == Darklet_Data.Elements.Cold)
+									if (mEffectElement == Darklet_Data.Elements.Cold)
 									{
 										ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 									}
 									else
 									{
-										if (element == Darklet_Data.Elements.Wind)
+										if (mEffectElement == Darklet_Data.Elements.Wind)
 										{
 											ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 										}
 										else
 										{
-											if (element == Darklet_Data.Elements.Shock)
+											if (mEffectElement == Darklet_Data.Elements.Shock)
 											{
 												ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 											}
 											else
 											{
-												if (element == Darklet_Data.Elements.Gravity)
+												if (mEffectElement == Darklet_Data.Elements.Gravity)
 												{
 													ProtoBuf.ProtoWriter.WriteInt32(9, writer);
 												}
 												else
 												{
-													if (element == Darklet_Data.Elements.Gold)
+													if (mEffectElement == Darklet_Data.Elements.Gold)
 													{
 														ProtoBuf.ProtoWriter.WriteInt32(10, writer);
 													}
 													else
 													{
-														if (element == Darklet_Data.Elements.Holy)
+														if (mEffectElement == Darklet_Data.Elements.Holy)
 														{
 															ProtoBuf.ProtoWriter.WriteInt32(11, writer);
 														}
 														else
 														{
-															if (element == Darklet_Data.Elements.Unholy)
+															if (mEffectElement == Darklet_Data.Elements.Unholy)
 															{
 																ProtoBuf.ProtoWriter.WriteInt32(12, writer);
 															}
 															else
 															{
-																if (element == Darklet_Data.Elements.Spirit)
+																if (mEffectElement == Darklet_Data.Elements.Spirit)
 																{
 																	ProtoBuf.ProtoWriter.WriteInt32(13, writer);
 																}
 																else
 																{
-																	if (element == Darklet_Data.Elements.Nature)
+																	if (mEffectElement == Darklet_Data.Elements.Nature)
 																	{
 																		ProtoBuf.ProtoWriter.WriteInt32(14, writer);
 																	}
 																	else
 																	{
-																		if (element == Darklet_Data.Elements.Void)
+																		if (mEffectElement == Darklet_Data.Elements.Void)
 																		{
 																			ProtoBuf.ProtoWriter.WriteInt32(15, writer);
 																		}
 																		else
 																		{
-																			ProtoBuf.ProtoWriter.ThrowEnumException(writer, element);
+																			ProtoBuf.ProtoWriter.ThrowEnumException(writer, mEffectElement);
 																		}
 																	}
 																}
@@ -2571,38 +2553,37 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		if (mEffectID != default(Darklet_Data.EquipmentEffects))
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-			Darklet_Data.EquipmentEffects effect = mEffectID;
-			if (effect == Darklet_Data.EquipmentEffects.Elemental)
+			if (mEffectID == Darklet_Data.EquipmentEffects.Elemental)
 			{
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			}
 			else
 			{
-				if (effect == Darklet_Data.EquipmentEffects.HP)
+				if (mEffectID == Darklet_Data.EquipmentEffects.HP)
 				{
 					ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				}
 				else
 				{
-					if (effect == Darklet_Data.EquipmentEffects.MP)
+					if (mEffectID == Darklet_Data.EquipmentEffects.MP)
 					{
 						ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 					}
 					else
 					{
-						if (effect == Darklet_Data.EquipmentEffects.Fus)
+						if (mEffectID == Darklet_Data.EquipmentEffects.Fus)
 						{
 							ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 						}
 						else
 						{
-							if (effect == Darklet_Data.EquipmentEffects.Rec)
+							if (mEffectID == Darklet_Data.EquipmentEffects.Rec)
 							{
 								ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 							}
 							else
 							{
-								ProtoBuf.ProtoWriter.ThrowEnumException(writer, effect);
+								ProtoBuf.ProtoWriter.ThrowEnumException(writer, mEffectID);
 							}
 						}
 					}
@@ -2747,8 +2728,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 		List<EquipmentAttribute> mAttributes = obj.mAttributes;
 		if (mAttributes != null)
 		{
-			List<EquipmentAttribute> list = mAttributes;
-			using (List<EquipmentAttribute>.Enumerator enumerator = list.GetEnumerator())
+			using (List<EquipmentAttribute>.Enumerator enumerator = mAttributes.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
