@@ -1296,11 +1296,10 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<DarkletAttribute> target = list;
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 					DarkletAttribute item = DDDSerializer.Read((DarkletAttribute)null, reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					target.Add(item);
+					list.Add(item);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 				list2 = ((list2 == list) ? null : list);
@@ -1958,23 +1957,21 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 														}
 														ProtoBuf.ProtoReader.EndSubItem(token, reader);
 													}
-													int[] existing = evReqIDs;
 													int existingLength;
 													if (evReqIDs != null)
 													{
-														existingLength = existing.Length;
+														existingLength = evReqIDs.Length;
 													}
 													else
 													{
 														existingLength = 0;
 													}
-													int offset = existingLength;
 													int[] merged = new int[existingLength + list.Count];
-													if (offset != 0)
+													if (existingLength != 0)
 													{
 														evReqIDs.CopyTo(merged, 0);
 													}
-													list.CopyTo(merged, offset);
+													list.CopyTo(merged, existingLength);
 													if (merged != null)
 													{
 														obj.EvReqIDs = merged;
@@ -2005,10 +2002,9 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 											ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 											DarkletEffectsStack read = DDDSerializer.Read(attributes, reader);
 											ProtoBuf.ProtoReader.EndSubItem(token, reader);
-											DarkletEffectsStack result = read;
-											if (result != null)
+											if (read != null)
 											{
-												obj.Attributes = result;
+												obj.Attributes = read;
 											}
 										}
 									}
@@ -2052,23 +2048,21 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 										}
 										ProtoBuf.ProtoReader.EndSubItem(token, reader);
 									}
-									int[] existing = spriteNames;
 									int existingLength;
 									if (spriteNames != null)
 									{
-										existingLength = existing.Length;
+										existingLength = spriteNames.Length;
 									}
 									else
 									{
 										existingLength = 0;
 									}
-									int offset = existingLength;
 									int[] merged = new int[existingLength + list2.Count];
-									if (offset != 0)
+									if (existingLength != 0)
 									{
 										spriteNames.CopyTo(merged, 0);
 									}
-									list2.CopyTo(merged, offset);
+									list2.CopyTo(merged, existingLength);
 									if (merged != null)
 									{
 										obj.SpriteNames = merged;
@@ -2103,23 +2097,21 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 									}
 									ProtoBuf.ProtoReader.EndSubItem(token, reader);
 								}
-								int[] existing = descriptions;
 								int existingLength;
 								if (descriptions != null)
 								{
-									existingLength = existing.Length;
+									existingLength = descriptions.Length;
 								}
 								else
 								{
 									existingLength = 0;
 								}
-								int offset = existingLength;
 								int[] merged = new int[existingLength + list3.Count];
-								if (offset != 0)
+								if (existingLength != 0)
 								{
 									descriptions.CopyTo(merged, 0);
 								}
-								list3.CopyTo(merged, offset);
+								list3.CopyTo(merged, existingLength);
 								if (merged != null)
 								{
 									obj.Descriptions = merged;
@@ -2790,11 +2782,10 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 												int fieldNumber = reader.FieldNumber;
 												do
 												{
-													List<EquipmentAttribute> target = list;
 													ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 													EquipmentAttribute item = DDDSerializer.Read((EquipmentAttribute)null, reader);
 													ProtoBuf.ProtoReader.EndSubItem(token, reader);
-													target.Add(item);
+													list.Add(item);
 												}
 												while (reader.TryReadFieldHeader(fieldNumber));
 												list2 = ((list2 == list) ? null : list);
@@ -2856,23 +2847,21 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 										}
 										ProtoBuf.ProtoReader.EndSubItem(token, reader);
 									}
-									int[] existing = mCost;
 									int existingLength;
 									if (mCost != null)
 									{
-										existingLength = existing.Length;
+										existingLength = mCost.Length;
 									}
 									else
 									{
 										existingLength = 0;
 									}
-									int offset = existingLength;
 									int[] merged = new int[existingLength + list4.Count];
-									if (offset != 0)
+									if (existingLength != 0)
 									{
 										mCost.CopyTo(merged, 0);
 									}
-									list4.CopyTo(merged, offset);
+									list4.CopyTo(merged, existingLength);
 									if (merged != null)
 									{
 										obj.mCost = merged;
@@ -2919,23 +2908,21 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 								}
 								ProtoBuf.ProtoReader.EndSubItem(token, reader);
 							}
-							int[] existing = mSpriteID;
 							int existingLength;
 							if (mSpriteID != null)
 							{
-								existingLength = existing.Length;
+								existingLength = mSpriteID.Length;
 							}
 							else
 							{
 								existingLength = 0;
 							}
-							int offset = existingLength;
 							int[] merged = new int[existingLength + list5.Count];
-							if (offset != 0)
+							if (existingLength != 0)
 							{
 								mSpriteID.CopyTo(merged, 0);
 							}
-							list5.CopyTo(merged, offset);
+							list5.CopyTo(merged, existingLength);
 							if (merged != null)
 							{
 								obj.mSpriteID = merged;
@@ -2970,23 +2957,21 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 							}
 							ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						}
-						int[] existing = mDescID;
 						int existingLength;
 						if (mDescID != null)
 						{
-							existingLength = existing.Length;
+							existingLength = mDescID.Length;
 						}
 						else
 						{
 							existingLength = 0;
 						}
-						int offset = existingLength;
 						int[] merged = new int[existingLength + list6.Count];
-						if (offset != 0)
+						if (existingLength != 0)
 						{
 							mDescID.CopyTo(merged, 0);
 						}
-						list6.CopyTo(merged, offset);
+						list6.CopyTo(merged, existingLength);
 						if (merged != null)
 						{
 							obj.mDescID = merged;
@@ -3242,11 +3227,10 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<DarkletInstance> target = obj;
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 					DarkletInstance item = DDDSerializer.Read((DarkletInstance)null, reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					target.Add(item);
+					obj.Add(item);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 			}
@@ -3309,11 +3293,10 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<EquipmentInstance> target = obj;
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 					EquipmentInstance item = DDDSerializer.Read((EquipmentInstance)null, reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					target.Add(item);
+					obj.Add(item);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 			}
@@ -3376,12 +3359,10 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					Dictionary<int, string> target = obj;
-					KeyValuePair<int, string> pair = default(KeyValuePair<int, string>);
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-					KeyValuePair<int, string> read = DDDSerializer.Read(pair, reader);
+					KeyValuePair<int, string> read = DDDSerializer.Read(default(KeyValuePair<int, string>), reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					((ICollection<KeyValuePair<int, string>>)target).Add(read);
+					((ICollection<KeyValuePair<int, string>>)obj).Add(read);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 			}
@@ -3444,12 +3425,10 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					Dictionary<int, DarkletType> target = obj;
-					KeyValuePair<int, DarkletType> pair = default(KeyValuePair<int, DarkletType>);
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-					KeyValuePair<int, DarkletType> read = DDDSerializer.Read(pair, reader);
+					KeyValuePair<int, DarkletType> read = DDDSerializer.Read(default(KeyValuePair<int, DarkletType>), reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					((ICollection<KeyValuePair<int, DarkletType>>)target).Add(read);
+					((ICollection<KeyValuePair<int, DarkletType>>)obj).Add(read);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 			}
@@ -3512,12 +3491,10 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					Dictionary<int, GachaGroup> target = obj;
-					KeyValuePair<int, GachaGroup> pair = default(KeyValuePair<int, GachaGroup>);
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-					KeyValuePair<int, GachaGroup> read = DDDSerializer.Read(pair, reader);
+					KeyValuePair<int, GachaGroup> read = DDDSerializer.Read(default(KeyValuePair<int, GachaGroup>), reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					((ICollection<KeyValuePair<int, GachaGroup>>)target).Add(read);
+					((ICollection<KeyValuePair<int, GachaGroup>>)obj).Add(read);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 			}
@@ -3580,12 +3557,10 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					Dictionary<int, GachaType> target = obj;
-					KeyValuePair<int, GachaType> pair = default(KeyValuePair<int, GachaType>);
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-					KeyValuePair<int, GachaType> read = DDDSerializer.Read(pair, reader);
+					KeyValuePair<int, GachaType> read = DDDSerializer.Read(default(KeyValuePair<int, GachaType>), reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					((ICollection<KeyValuePair<int, GachaType>>)target).Add(read);
+					((ICollection<KeyValuePair<int, GachaType>>)obj).Add(read);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 			}
@@ -3648,12 +3623,10 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					Dictionary<int, EquipmentType> target = obj;
-					KeyValuePair<int, EquipmentType> pair = default(KeyValuePair<int, EquipmentType>);
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-					KeyValuePair<int, EquipmentType> read = DDDSerializer.Read(pair, reader);
+					KeyValuePair<int, EquipmentType> read = DDDSerializer.Read(default(KeyValuePair<int, EquipmentType>), reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					((ICollection<KeyValuePair<int, EquipmentType>>)target).Add(read);
+					((ICollection<KeyValuePair<int, EquipmentType>>)obj).Add(read);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 			}
@@ -3741,14 +3714,12 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				}
 				else
 				{
-					DarkletType existing = value;
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-					DarkletType read = DDDSerializer.Read(existing, reader);
+					DarkletType read = DDDSerializer.Read(value, reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					DarkletType result = read;
-					if (result != null)
+					if (read != null)
 					{
-						value = result;
+						value = read;
 					}
 				}
 			}
@@ -3791,14 +3762,12 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				}
 				else
 				{
-					GachaGroup existing = value;
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-					GachaGroup read = DDDSerializer.Read(existing, reader);
+					GachaGroup read = DDDSerializer.Read(value, reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					GachaGroup result = read;
-					if (result != null)
+					if (read != null)
 					{
-						value = result;
+						value = read;
 					}
 				}
 			}
@@ -3841,14 +3810,12 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				}
 				else
 				{
-					GachaType existing = value;
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-					GachaType read = DDDSerializer.Read(existing, reader);
+					GachaType read = DDDSerializer.Read(value, reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					GachaType result = read;
-					if (result != null)
+					if (read != null)
 					{
-						value = result;
+						value = read;
 					}
 				}
 			}
@@ -3891,14 +3858,12 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				}
 				else
 				{
-					EquipmentType existing = value;
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-					EquipmentType read = DDDSerializer.Read(existing, reader);
+					EquipmentType read = DDDSerializer.Read(value, reader);
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					EquipmentType result = read;
-					if (result != null)
+					if (read != null)
 					{
-						value = result;
+						value = read;
 					}
 				}
 			}
