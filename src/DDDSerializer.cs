@@ -2029,13 +2029,13 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 										obj = created;
 									}
 									int[] spriteNames = obj.SpriteNames;
-									List<int> list2 = new List<int>();
+									List<int> list = new List<int>();
 									if (reader.WireType != ProtoBuf.WireType.String)
 									{
 										int fieldNumber = reader.FieldNumber;
 										do
 										{
-											list2.Add(reader.ReadInt32());
+											list.Add(reader.ReadInt32());
 										}
 										while (reader.TryReadFieldHeader(fieldNumber));
 									}
@@ -2044,7 +2044,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 										ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 										while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 										{
-											list2.Add(reader.ReadInt32());
+											list.Add(reader.ReadInt32());
 										}
 										ProtoBuf.ProtoReader.EndSubItem(token, reader);
 									}
@@ -2057,12 +2057,12 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 									{
 										existingLength = 0;
 									}
-									int[] merged = new int[existingLength + list2.Count];
+									int[] merged = new int[existingLength + list.Count];
 									if (existingLength != 0)
 									{
 										spriteNames.CopyTo(merged, 0);
 									}
-									list2.CopyTo(merged, existingLength);
+									list.CopyTo(merged, existingLength);
 									if (merged != null)
 									{
 										obj.SpriteNames = merged;
@@ -2078,13 +2078,13 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 									obj = created;
 								}
 								int[] descriptions = obj.Descriptions;
-								List<int> list3 = new List<int>();
+								List<int> list = new List<int>();
 								if (reader.WireType != ProtoBuf.WireType.String)
 								{
 									int fieldNumber = reader.FieldNumber;
 									do
 									{
-										list3.Add(reader.ReadInt32());
+										list.Add(reader.ReadInt32());
 									}
 									while (reader.TryReadFieldHeader(fieldNumber));
 								}
@@ -2093,7 +2093,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 									ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 									while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 									{
-										list3.Add(reader.ReadInt32());
+										list.Add(reader.ReadInt32());
 									}
 									ProtoBuf.ProtoReader.EndSubItem(token, reader);
 								}
@@ -2106,12 +2106,12 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 								{
 									existingLength = 0;
 								}
-								int[] merged = new int[existingLength + list3.Count];
+								int[] merged = new int[existingLength + list.Count];
 								if (existingLength != 0)
 								{
 									descriptions.CopyTo(merged, 0);
 								}
-								list3.CopyTo(merged, existingLength);
+								list.CopyTo(merged, existingLength);
 								if (merged != null)
 								{
 									obj.Descriptions = merged;
@@ -2365,18 +2365,18 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 						ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
-					List<int> list3 = obj.mGroupList;
-					List<int> list4 = list3;
-					if (list3 == null)
+					List<int> list = obj.mGroupList;
+					List<int> list2 = list;
+					if (list == null)
 					{
-						list3 = new List<int>();
+						list = new List<int>();
 					}
 					if (reader.WireType != ProtoBuf.WireType.String)
 					{
 						int fieldNumber = reader.FieldNumber;
 						do
 						{
-							list3.Add(reader.ReadInt32());
+							list.Add(reader.ReadInt32());
 						}
 						while (reader.TryReadFieldHeader(fieldNumber));
 					}
@@ -2385,14 +2385,14 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 						while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 						{
-							list3.Add(reader.ReadInt32());
+							list.Add(reader.ReadInt32());
 						}
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					}
-					list4 = ((list4 == list3) ? null : list3);
-					if (list4 != null)
+					list2 = ((list2 == list) ? null : list);
+					if (list2 != null)
 					{
-						obj.mGroupList = list4;
+						obj.mGroupList = list2;
 					}
 				}
 			}
@@ -2828,13 +2828,13 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 										obj = created;
 									}
 									int[] mCost = obj.mCost;
-									List<int> list4 = new List<int>();
+									List<int> list = new List<int>();
 									if (reader.WireType != ProtoBuf.WireType.String)
 									{
 										int fieldNumber = reader.FieldNumber;
 										do
 										{
-											list4.Add(reader.ReadInt32());
+											list.Add(reader.ReadInt32());
 										}
 										while (reader.TryReadFieldHeader(fieldNumber));
 									}
@@ -2843,7 +2843,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 										ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 										while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 										{
-											list4.Add(reader.ReadInt32());
+											list.Add(reader.ReadInt32());
 										}
 										ProtoBuf.ProtoReader.EndSubItem(token, reader);
 									}
@@ -2856,12 +2856,12 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 									{
 										existingLength = 0;
 									}
-									int[] merged = new int[existingLength + list4.Count];
+									int[] merged = new int[existingLength + list.Count];
 									if (existingLength != 0)
 									{
 										mCost.CopyTo(merged, 0);
 									}
-									list4.CopyTo(merged, existingLength);
+									list.CopyTo(merged, existingLength);
 									if (merged != null)
 									{
 										obj.mCost = merged;
@@ -2889,13 +2889,13 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 								obj = created;
 							}
 							int[] mSpriteID = obj.mSpriteID;
-							List<int> list5 = new List<int>();
+							List<int> list = new List<int>();
 							if (reader.WireType != ProtoBuf.WireType.String)
 							{
 								int fieldNumber = reader.FieldNumber;
 								do
 								{
-									list5.Add(reader.ReadInt32());
+									list.Add(reader.ReadInt32());
 								}
 								while (reader.TryReadFieldHeader(fieldNumber));
 							}
@@ -2904,7 +2904,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 								ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 								while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 								{
-									list5.Add(reader.ReadInt32());
+									list.Add(reader.ReadInt32());
 								}
 								ProtoBuf.ProtoReader.EndSubItem(token, reader);
 							}
@@ -2917,12 +2917,12 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 							{
 								existingLength = 0;
 							}
-							int[] merged = new int[existingLength + list5.Count];
+							int[] merged = new int[existingLength + list.Count];
 							if (existingLength != 0)
 							{
 								mSpriteID.CopyTo(merged, 0);
 							}
-							list5.CopyTo(merged, existingLength);
+							list.CopyTo(merged, existingLength);
 							if (merged != null)
 							{
 								obj.mSpriteID = merged;
@@ -2938,13 +2938,13 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 							obj = created;
 						}
 						int[] mDescID = obj.mDescID;
-						List<int> list6 = new List<int>();
+						List<int> list = new List<int>();
 						if (reader.WireType != ProtoBuf.WireType.String)
 						{
 							int fieldNumber = reader.FieldNumber;
 							do
 							{
-								list6.Add(reader.ReadInt32());
+								list.Add(reader.ReadInt32());
 							}
 							while (reader.TryReadFieldHeader(fieldNumber));
 						}
@@ -2953,7 +2953,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 							{
-								list6.Add(reader.ReadInt32());
+								list.Add(reader.ReadInt32());
 							}
 							ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						}
@@ -2966,12 +2966,12 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 						{
 							existingLength = 0;
 						}
-						int[] merged = new int[existingLength + list6.Count];
+						int[] merged = new int[existingLength + list.Count];
 						if (existingLength != 0)
 						{
 							mDescID.CopyTo(merged, 0);
 						}
-						list6.CopyTo(merged, existingLength);
+						list.CopyTo(merged, existingLength);
 						if (merged != null)
 						{
 							obj.mDescID = merged;
