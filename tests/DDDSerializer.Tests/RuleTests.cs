@@ -100,7 +100,7 @@ public class RuleTests
 	[Fact]
 	public void LoadingIntoAnExistingObjectAppendsAndKeepsMembers()
 	{
-		DarkletType existing = JobTests.SampleDarkletType(1);
+		DarkletType existing = SaveAndLoadTests.SampleDarkletType(1);
 		DarkletType input = new DarkletType();
 		input.EvReqIDs = new int[] { 403 };
 		input.Attributes = new DarkletEffectsStack();

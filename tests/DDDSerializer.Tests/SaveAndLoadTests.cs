@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
-public class JobTests
+public class SaveAndLoadTests
 {
 	public static DarkletType SampleDarkletType(int typeID)
 	{
@@ -82,8 +82,8 @@ public class JobTests
 	public void DarkletTypeTableSavesAndLoads()
 	{
 		Dictionary<int, DarkletType> table = new Dictionary<int, DarkletType>();
-		table.Add(1, JobTests.SampleDarkletType(1));
-		table.Add(2, JobTests.SampleDarkletType(2));
+		table.Add(1, SaveAndLoadTests.SampleDarkletType(1));
+		table.Add(2, SaveAndLoadTests.SampleDarkletType(2));
 		table[2].Rank = Darklet_Data.Ranks.IV;
 
 		Assert.Equivalent(table, Saved.RoundTrip(table), true);
@@ -166,7 +166,7 @@ public class JobTests
 	[Fact]
 	public void DeepCloneGivesAnEqualSeparateDarkletType()
 	{
-		DarkletType type = JobTests.SampleDarkletType(7);
+		DarkletType type = SaveAndLoadTests.SampleDarkletType(7);
 
 		DarkletType clone = (DarkletType)new DDDSerializer().DeepClone(type);
 
