@@ -3680,8 +3680,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				key = reader.ReadInt32();
 			}
 		}
-		obj = new KeyValuePair<int, string>(key, value);
-		return obj;
+		return new KeyValuePair<int, string>(key, value);
 	}
 
 	private static void Write(KeyValuePair<int, DarkletType> obj, ProtoBuf.ProtoWriter writer)
@@ -3728,8 +3727,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				key = reader.ReadInt32();
 			}
 		}
-		obj = new KeyValuePair<int, DarkletType>(key, value);
-		return obj;
+		return new KeyValuePair<int, DarkletType>(key, value);
 	}
 
 	private static void Write(KeyValuePair<int, GachaGroup> obj, ProtoBuf.ProtoWriter writer)
@@ -3776,8 +3774,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				key = reader.ReadInt32();
 			}
 		}
-		obj = new KeyValuePair<int, GachaGroup>(key, value);
-		return obj;
+		return new KeyValuePair<int, GachaGroup>(key, value);
 	}
 
 	private static void Write(KeyValuePair<int, GachaType> obj, ProtoBuf.ProtoWriter writer)
@@ -3824,8 +3821,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				key = reader.ReadInt32();
 			}
 		}
-		obj = new KeyValuePair<int, GachaType>(key, value);
-		return obj;
+		return new KeyValuePair<int, GachaType>(key, value);
 	}
 
 	private static void Write(KeyValuePair<int, EquipmentType> obj, ProtoBuf.ProtoWriter writer)
@@ -3872,8 +3868,7 @@ public sealed class DDDSerializer : ProtoBuf.Meta.TypeModel
 				key = reader.ReadInt32();
 			}
 		}
-		obj = new KeyValuePair<int, EquipmentType>(key, value);
-		return obj;
+		return new KeyValuePair<int, EquipmentType>(key, value);
 	}
 
 	protected override int GetKeyImpl(Type type)
